@@ -371,7 +371,7 @@ public class RageTeknique : MonoBehaviour {
 		
 		foreach (MethodInfo method in methods) {
 			if (method.Name == methodName)
-				return method.GetGenericArguments();
+				return Array.ConvertAll(method.GetParameters(), parameter => parameter.ParameterType);
 		}
 		return null;
 	}
