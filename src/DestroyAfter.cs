@@ -5,6 +5,9 @@ using UnityEngine;
 /// </summary>
 public class DestroyAfter : MonoBehaviour
 {
+    /// <summary>
+    /// Seconds until the GameObject is destroyed.
+    /// </summary>
     public float timeLeft;
 
     void Update()

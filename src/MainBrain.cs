@@ -8,6 +8,9 @@ using RageTek;
 /// </summary>
 public class MainBrain : MonoBehaviour
 {
+    /// <summary>
+    /// The loading screen shown while a level loads.
+    /// </summary>
     public LoadingScreenController loadingScreen;
 
     private static MainBrain _instance;

@@ -5,6 +5,9 @@ using UnityEngine;
 /// </summary>
 public class MajoorManager : MonoBehaviour
 {
+    /// <summary>
+    /// The players in the scene.
+    /// </summary>
     public PlayerObject[] activePlayers;
 
     private static MajoorManager _instance;

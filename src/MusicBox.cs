@@ -6,6 +6,9 @@ using UnityEngine.UI;
 /// </summary>
 public class MusicBox : MonoBehaviour
 {
+    /// <summary>
+    /// The text that shows the song.
+    /// </summary>
     public Text text;
 
     /// <summary>
