@@ -256,10 +256,10 @@ public class RageTeknique : MonoBehaviour {
 			fields = FieldsPrivate;
 		foreach (FieldInfo field in fields) {
 			if (field.Name == fieldName) {
-				// Only exact runtime types match, so an int cannot be assigned to a float field. A
-				// field that currently holds null, or a null value, throws here.
+				// Only exact runtime types match, so an int cannot be assigned to a float field. While
+				// the field or the value is null, the field's declared type decides.
 				object objectTest = field.GetValue(this);
-				if (objectTest.GetType() == value.GetType())
+				if (value == null ? !field.FieldType.IsValueType : objectTest == null ? field.FieldType.IsInstanceOfType(value) : objectTest.GetType() == value.GetType())
 					field.SetValue(this, value);
 				else
 					Debug.LogError("[Reflection] Incorrect value type for '" + fieldName + "'");
@@ -510,10 +510,10 @@ public class RageTeknique : MonoBehaviour {
 			properties = PropertiesPrivate;
 		foreach (PropertyInfo property in properties) {
 			if (property.Name == propertyName) {
-				// A property without a getter, or one holding null, fails here before the setter
-				// is tried.
+				// A property without a getter fails here before the setter is tried. While the
+				// property or the value is null, the property's declared type decides.
 				object objectTest = property.GetValue(this, null);
-				if (objectTest.GetType() == value.GetType()) {
+				if (value == null ? !property.PropertyType.IsValueType : objectTest == null ? property.PropertyType.IsInstanceOfType(value) : objectTest.GetType() == value.GetType()) {
 					try {
 						property.SetValue(this, value, null);
 					}

@@ -13,11 +13,11 @@ public class GameStateUIReference
     public GameObject uiContainer;
 
     /// <summary>
-    /// This tracks only what this class set. Activating uiContainer from outside leaves it out of
-    /// date.
+    /// This tracks only what this class set, so IsActive reads uiContainer itself: a container
+    /// enabled in the scene or from outside counts as shown.
     /// </summary>
     bool _isActive;
-    public bool IsActive { get { return _isActive; } }
+    public bool IsActive { get { return uiContainer.activeSelf; } }
 
     public void ActivateUIContainer()
     {

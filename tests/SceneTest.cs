@@ -61,6 +61,7 @@ public class Probe : RageTeknique
     public float speed = 1f;
     int secret = 3;
     public int Power { get; set; }
+    public string Label { get; set; }
     public object[] moved;
 
     public override void OnGameStateEnter() { enters++; }

@@ -10,10 +10,12 @@ public class StateTests : SceneTest
         UIManager ui = AddUI();
         Probe menu = AddProbe("Menu", true, GameState.MainMenu);
         Probe both = AddProbe("Both", true, GameState.MainMenu | GameState.Playing);
+        ui.uis[2].uiContainer.SetActive(true);
 
         StateManager.SetNewState(GameState.MainMenu);
         Assert.True(ui.uis[0].uiContainer.activeSelf);
         Assert.False(ui.uis[1].uiContainer.activeSelf);
+        Assert.False(ui.uis[2].uiContainer.activeSelf);
         Assert.Equal(1, menu.enters);
 
         StateManager.SetNewState(GameState.MainMenu | GameState.Playing);

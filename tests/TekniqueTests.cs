@@ -55,6 +55,15 @@ public class TekniqueTests : SceneTest
         probe.SetProperty("Power", 5, false);
         probe.SetProperty("Power", "high", false);
         Assert.Equal(5, probe.Power);
+
+        probe.SetField("moved", new object[] { 1 }, false);
+        probe.SetProperty("Label", "laser", false);
+        Assert.Equal(new object[] { 1 }, probe.moved);
+        Assert.Equal("laser", probe.Label);
+        probe.SetField("moved", null, false);
+        probe.SetProperty("Label", null, false);
+        Assert.Null(probe.moved);
+        Assert.Null(probe.Label);
     }
 
     [Fact]
