@@ -13,21 +13,17 @@ public class GameStateUIReference
     public GameObject uiContainer;
 
     /// <summary>
-    /// This tracks only what this class set, so IsActive reads uiContainer itself: a container
-    /// enabled in the scene or from outside counts as shown.
+    /// Reads uiContainer itself, so a container enabled in the scene or from outside counts as shown.
     /// </summary>
-    bool _isActive;
     public bool IsActive { get { return uiContainer.activeSelf; } }
 
     public void ActivateUIContainer()
     {
         uiContainer.SetActive(true);
-        _isActive = true;
     }
     public void DeactivateUIContainer()
     {
         uiContainer.SetActive(false);
-        _isActive = false;
     }
 }
 
