@@ -256,10 +256,9 @@ public class RageTeknique : MonoBehaviour {
 			fields = FieldsPrivate;
 		foreach (FieldInfo field in fields) {
 			if (field.Name == fieldName) {
-				// Only exact runtime types match, so an int cannot be assigned to a float field. While
-				// the field or the value is null, the field's declared type decides.
+				// Only exact runtime types match, so an int cannot be assigned to a float field.
 				object objectTest = field.GetValue(this);
-				if (value == null ? !field.FieldType.IsValueType : objectTest == null ? field.FieldType.IsInstanceOfType(value) : objectTest.GetType() == value.GetType())
+				if (ValueFits(field.FieldType, objectTest, value))
 					field.SetValue(this, value);
 				else
 					Debug.LogError("[Reflection] Incorrect value type for '" + fieldName + "'");
@@ -270,6 +269,18 @@ public class RageTeknique : MonoBehaviour {
 		if (isPrivate == false)
 			s += " Might be private.";
 		Debug.LogError(s);
+	}
+
+	/// <summary>
+	/// True when value has the exact runtime type of current. While either is null, the declared
+	/// type decides: null fits any reference type, and a value fits a null member of its type.
+	/// </summary>
+	static bool ValueFits(Type declaredType, object current, object value) {
+		if (value == null)
+			return !declaredType.IsValueType;
+		if (current == null)
+			return declaredType.IsInstanceOfType(value);
+		return current.GetType() == value.GetType();
 	}
 
 	MethodInfo[] _methodsPublic;
@@ -510,10 +521,9 @@ public class RageTeknique : MonoBehaviour {
 			properties = PropertiesPrivate;
 		foreach (PropertyInfo property in properties) {
 			if (property.Name == propertyName) {
-				// A property without a getter fails here before the setter is tried. While the
-				// property or the value is null, the property's declared type decides.
+				// A property without a getter fails here before the setter is tried.
 				object objectTest = property.GetValue(this, null);
-				if (value == null ? !property.PropertyType.IsValueType : objectTest == null ? property.PropertyType.IsInstanceOfType(value) : objectTest.GetType() == value.GetType()) {
+				if (ValueFits(property.PropertyType, objectTest, value)) {
 					try {
 						property.SetValue(this, value, null);
 					}
