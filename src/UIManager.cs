@@ -65,11 +65,11 @@ public class UIManager : RageTeknique
         var eTD = _toBeDeactivated.GetEnumerator();
         while (eTD.MoveNext())
         {
-            GameStateUIReference tb = (GameStateUIReference)eTD.Current;
+            GameStateUIReference tb = eTD.Current;
             var eTA = _toBeActivated.GetEnumerator();
             while (eTA.MoveNext())
             {
-                GameStateUIReference ta = (GameStateUIReference)eTA.Current;
+                GameStateUIReference ta = eTA.Current;
                 // Removing from the list while it is being enumerated makes MoveNext throw, so
                 // this only works while the two lists never share an entry.
                 if (tb == ta)
@@ -80,7 +80,7 @@ public class UIManager : RageTeknique
         var eTB = _toBeActivated.GetEnumerator();
         while (eTB.MoveNext())
         {
-            GameStateUIReference ta = (GameStateUIReference)eTB.Current;
+            GameStateUIReference ta = eTB.Current;
             ta.ActivateUIContainer();
         }
 
