@@ -36,8 +36,7 @@ public class AudioManager : MonoBehaviour {
 
     void Update()
     {
-        bool condition = LevelManager.instance.IsLoadedLevel(RageTek.Level.MainMenu) || LevelManager.instance.IsLoadedLevel(RageTek.Level.Terrain);
-        if(condition)
+        if(LevelManager.instance.IsLoadedLevel(RageTek.Level.MainMenu) || LevelManager.instance.IsLoadedLevel(RageTek.Level.Terrain))
         {
             // A new song only starts when the last one ends, so songs play in order and loop.
             if (!audioSource.isPlaying)
