@@ -257,8 +257,7 @@ public class RageTeknique : MonoBehaviour {
 		foreach (FieldInfo field in fields) {
 			if (field.Name == fieldName) {
 				// Only exact runtime types match, so an int cannot be assigned to a float field.
-				object objectTest = field.GetValue(this);
-				if (ValueFits(field.FieldType, objectTest, value))
+				if (ValueFits(field.FieldType, field.GetValue(this), value))
 					field.SetValue(this, value);
 				else
 					Debug.LogError("[Reflection] Incorrect value type for '" + fieldName + "'");
@@ -522,8 +521,7 @@ public class RageTeknique : MonoBehaviour {
 		foreach (PropertyInfo property in properties) {
 			if (property.Name == propertyName) {
 				// A property without a getter fails here before the setter is tried.
-				object objectTest = property.GetValue(this, null);
-				if (ValueFits(property.PropertyType, objectTest, value)) {
+				if (ValueFits(property.PropertyType, property.GetValue(this, null), value)) {
 					try {
 						property.SetValue(this, value, null);
 					}
