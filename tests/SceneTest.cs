@@ -40,9 +40,9 @@ public abstract class SceneTest
     protected static UIManager AddUI()
     {
         UIManager ui = new GameObject("UI").AddComponent<UIManager>();
-        ui.uis = new GameStateUIReference[3];
         GameState[] states = { GameState.MainMenu, GameState.Playing, GameState.Paused };
-        for (int i = 0; i < 3; i++)
+        ui.uis = new GameStateUIReference[states.Length];
+        for (int i = 0; i < states.Length; i++)
         {
             GameObject panel = new GameObject(states[i] + " panel");
             panel.SetActive(false);
